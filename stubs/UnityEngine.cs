@@ -24,7 +24,7 @@ public class GameObject
 
     public void SendMessage(string methodName, object value = null)
     {
-        foreach (var script in components.OfType<MonoBehaviour>().ToArray())
+        foreach (var script in components.OfType<MonoBehaviour>())
         {
             script.Call(methodName, value);
         }
