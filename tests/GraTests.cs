@@ -19,6 +19,7 @@ public class GraTests : SampleScene
         Time.deltaTime = 0.1f;
         Input.axes["Horizontal"] = Input.axes["Vertical"] = 1;
         Input.axes["Mouse X"] = 90;
+        Send("FixedUpdate");
         Frame();
         Input.axes.Clear();
         Equal(("(0.5, 0.0, -0.5)", CursorLockMode.Locked, true, true),
@@ -88,16 +89,20 @@ public class GraTests : SampleScene
     [Fact]
     public void FootstepsPlayAtARandomVolumeAndPitchOnlyWhenFasterThanTwoOnTheGround()
     {
-        var controller = player.GetComponent<CharacterController>();
-        var sound = player.GetComponent<AudioSource>();
+        var feet = new GameObject();
+        var controller = feet.AddComponent<CharacterController>();
+        var sound = feet.AddComponent<AudioSource>();
+        feet.AddComponent<FootSteps>();
+        feet.SendMessage("Start");
+        controller.isGrounded = true;
         controller.velocity = new Vector3(0, 0, 2);
-        player.SendMessage("Update");
+        feet.SendMessage("Update");
         controller.velocity = new Vector3(0, 0, 3);
         controller.isGrounded = false;
-        player.SendMessage("Update");
+        feet.SendMessage("Update");
         False(sound.isPlaying);
         controller.isGrounded = true;
-        player.SendMessage("Update");
+        feet.SendMessage("Update");
         True(sound.isPlaying);
         InRange(sound.volume, 0.8f, 1);
         InRange(sound.pitch, 0.8f, 1.1f);
